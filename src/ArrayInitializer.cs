@@ -1,0 +1,13 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+
+internal static class ArrayInitializer
+{
+
+	public static void InitializeArrayFromHandle(Array array, RuntimeFieldHandle fieldHandle)
+	{
+		// The field must hold embedded data sized for this array.
+		RuntimeHelpers.InitializeArray(array, fieldHandle);
+	}
+}

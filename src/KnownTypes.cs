@@ -1,0 +1,22 @@
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+internal static class KnownTypes
+{
+	public static readonly Type ObjectType = typeof(object);
+
+	public static readonly Type NullableType = typeof(Nullable<>);
+
+	public static readonly Type EnumType = typeof(System.Enum);
+
+	public static readonly Type ValueBaseType = typeof(System.ValueType);
+
+	public static readonly Assembly DeclaringAssembly = typeof(KnownTypes).Assembly;
+
+	public static bool IsNullableType(Type type)
+	{
+		// True for int? and for the open Nullable<> itself; a null type throws.
+		return type.IsGenericType && type.GetGenericTypeDefinition() == NullableType;
+	}
+}
