@@ -18,7 +18,7 @@ public class HelperTests
 	[Fact]
 	public void FillsArrayFromEmbeddedData()
 	{
-		int[] array = new int[5];
+		int[] array = new int[Literal.Length];
 		ArrayInitializer.InitializeArrayFromHandle(array, LiteralHandle());
 		Assert.Equal(Literal, array);
 	}
@@ -26,7 +26,7 @@ public class HelperTests
 	[Fact]
 	public void RefusesArrayLargerThanData()
 	{
-		Assert.Throws<ArgumentException>(() => ArrayInitializer.InitializeArrayFromHandle(new int[6], LiteralHandle()));
+		Assert.Throws<ArgumentException>(() => ArrayInitializer.InitializeArrayFromHandle(new int[Literal.Length + 1], LiteralHandle()));
 	}
 
 	[Theory]
