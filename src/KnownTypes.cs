@@ -7,9 +7,9 @@ internal static class KnownTypes
 
 	public static readonly Type NullableType = typeof(Nullable<>);
 
-	public static readonly Type EnumType = typeof(System.Enum);
+	public static readonly Type EnumType = typeof(Enum);
 
-	public static readonly Type ValueBaseType = typeof(System.ValueType);
+	public static readonly Type ValueBaseType = typeof(ValueType);
 
 	public static readonly Assembly DeclaringAssembly = typeof(KnownTypes).Assembly;
 
